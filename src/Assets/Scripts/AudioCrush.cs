@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class AudioCrush : MonoBehaviour {
+    public AudioClip[] crush;
+    public AudioClip die;
+    public AudioClip warming;
+    public AudioClip happy;
+    
+	void Start () {
+        GameStatus.God = this.gameObject;
+	}
+
+	void Update () {
+        
+	}
+
+    public void PlayCrushAudio(int combo)
+    {
+        this.gameObject.GetComponent<AudioSource>().PlayOneShot(crush[combo-1] as AudioClip);
+    }
+
+    public void PlayWarmingAudio()
+    {
+        this.gameObject.GetComponent<AudioSource>().PlayOneShot(warming as AudioClip);
+    }
+
+    public void PlayDieAudio()
+    {
+        this.gameObject.GetComponent<AudioSource>().PlayOneShot(die as AudioClip);
+    }
+
+    public void PlayHappyAudio()
+    {
+        this.gameObject.GetComponent<AudioSource>().PlayOneShot(happy as AudioClip);
+    }
+
+}
