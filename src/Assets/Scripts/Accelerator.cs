@@ -17,8 +17,8 @@ public class Accelerator : MonoBehaviour {
         if (coll.gameObject.CompareTag("Player")) {
             float k = 1f / this.gameObject.transform.localScale.x;
             float degree = this.gameObject.transform.eulerAngles.z;
-            float y = k * Mathf.Sin(2*degree);
-            float x = k * Mathf.Cos(2*degree);
+            float y = k * Mathf.Sin(2*degree*Mathf.Deg2Rad);
+            float x = k * Mathf.Cos(2*degree*Mathf.Deg2Rad);
 
             float newVx = x * coll.gameObject.rigidbody2D.velocity.x - y * coll.gameObject.rigidbody2D.velocity.y;
             float newVy = -y * coll.gameObject.rigidbody2D.velocity.x - x * coll.gameObject.rigidbody2D.velocity.y;
