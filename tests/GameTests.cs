@@ -179,6 +179,12 @@ public class GameTests {
         Assert.Equal(new[] { 2, 54, 2, 6 }, new[] { GameStatus.Point, GameStatus.EnergyNumber, GameStatus.Combo, GameStatus.Score });
         Assert.Equal(new[] { "play crush1", "play crush2" }, Engine.notes.Where(n => n.StartsWith("play")));
         Assert.Equal(planets - 2, Count("NormalPlanet"));
+        // A combo past the ten crush clips keeps the last one, and the planet still goes.
+        Spawn("NormalPlanet");
+        GameStatus.Combo = 10;
+        Play("hit NormalPlanet");
+        Assert.Equal("play crush10", Engine.notes.Last());
+        Assert.Equal(planets - 2, Count("NormalPlanet"));
     }
 
     [Fact]

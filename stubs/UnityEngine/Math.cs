@@ -65,6 +65,10 @@ namespace UnityEngine {
         public static float Min(float a, float b) {
             return Math.Min(a, b);
         }
+
+        public static int Min(int a, int b) {
+            return Math.Min(a, b);
+        }
     }
 
     public struct Rect {

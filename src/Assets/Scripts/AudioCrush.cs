@@ -16,7 +16,7 @@ public class AudioCrush : MonoBehaviour {
 
     public void PlayCrushAudio(int combo)
     {
-        this.gameObject.GetComponent<AudioSource>().PlayOneShot(crush[combo-1] as AudioClip);
+        this.gameObject.GetComponent<AudioSource>().PlayOneShot(crush[Mathf.Min(combo, crush.Length)-1] as AudioClip);
     }
 
     public void PlayWarmingAudio()
