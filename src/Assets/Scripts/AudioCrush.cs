@@ -16,22 +16,22 @@ public class AudioCrush : MonoBehaviour {
 
     public void PlayCrushAudio(int combo)
     {
-        this.gameObject.GetComponent<AudioSource>().PlayOneShot(crush[Mathf.Min(combo, crush.Length)-1] as AudioClip);
+        this.gameObject.GetComponent<AudioSource>().PlayOneShot(crush[Mathf.Min(combo, crush.Length)-1]);
     }
 
     public void PlayWarmingAudio()
     {
-        this.gameObject.GetComponent<AudioSource>().PlayOneShot(warming as AudioClip);
+        this.gameObject.GetComponent<AudioSource>().PlayOneShot(warming);
     }
 
     public void PlayDieAudio()
     {
-        this.gameObject.GetComponent<AudioSource>().PlayOneShot(die as AudioClip);
+        this.gameObject.GetComponent<AudioSource>().PlayOneShot(die);
     }
 
     public void PlayHappyAudio()
     {
-        this.gameObject.GetComponent<AudioSource>().PlayOneShot(happy as AudioClip);
+        this.gameObject.GetComponent<AudioSource>().PlayOneShot(happy);
     }
 
 }
