@@ -4,7 +4,7 @@ public class EnergyPlanetController : MonoBehaviour {
     private float energyK;
     private int energyNumber;
     private GameObject text;
-    private int scorepc = 2;
+    private int scorePerCombo = 2;
 
 	void Start () {
         text = Resources.Load("Plus20") as GameObject;
@@ -24,7 +24,7 @@ public class EnergyPlanetController : MonoBehaviour {
 
             GameStatus.EnergyNumber += energyNumber;
             GameStatus.Combo ++;
-            GameStatus.Score += scorepc * GameStatus.Combo;
+            GameStatus.Score += scorePerCombo * GameStatus.Combo;
 
 			coll.gameObject.rigidbody2D.velocity *= energyK;
             GameStatus.God.GetComponent<AudioCrush>().PlayCrushAudio(GameStatus.Combo);

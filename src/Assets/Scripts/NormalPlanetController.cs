@@ -3,7 +3,7 @@ using UnityEngine;
 public class NormalPlanetController : MonoBehaviour {
     private float energyK;
 
-    private int scorepc = 2;
+    private int scorePerCombo = 2;
 
 	void Start () {
         energyK = GameData.NormalPlanetEnergyK;
@@ -24,7 +24,7 @@ public class NormalPlanetController : MonoBehaviour {
             GameStatus.EnergyNumber += 2;
 
             GameStatus.Combo ++;
-            GameStatus.Score += scorepc * GameStatus.Combo;
+            GameStatus.Score += scorePerCombo * GameStatus.Combo;
 
             GameStatus.God.GetComponent<AudioCrush>().PlayCrushAudio(GameStatus.Combo);
 
