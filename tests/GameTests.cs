@@ -1,4 +1,4 @@
-// One test a job of shared/DESIGN.md, driven as the example drives the game; the scripts keep their state
+// One test a job of the game, driven as the example drives the game; the scripts keep their state
 // in statics, so the tests of this one class run one at a time.
 using System;
 using System.IO;
